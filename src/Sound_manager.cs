@@ -35,6 +35,7 @@ public class Sound_manager : MonoBehaviour {
 
 		
 		audio1 = Resources.LoadAll<AudioClip> ("Sounds/WhiteHit");
+		audio = FindObjectsOfType<AudioSource> ();
 
 	}
 	
