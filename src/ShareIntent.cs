@@ -11,10 +11,10 @@ public class ShareIntent{
 	
 		AndroidJavaClass intentClass = new AndroidJavaClass ("android.content.Intent");
 		AndroidJavaObject intentObject = new AndroidJavaObject ("android.content.Intent");
-		// Builds an ACTION_SEND intent with a text/plain type. No text is attached, and the score
-		// argument is not used.
+		// Builds an ACTION_SEND intent with a text/plain type, with the score as its text.
 		intentObject.Call<AndroidJavaObject> ("setAction", intentClass.GetStatic<string> ("ACTION_SEND"));
 		intentObject.Call<AndroidJavaObject> ("setType", "text/plain");
+		intentObject.Call<AndroidJavaObject> ("putExtra", intentClass.GetStatic<string> ("EXTRA_TEXT"), score);
 		AndroidJavaClass unity = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject> ("currentActivity");
 		// Launched from Unity's current activity, so this works only on an Android player.
@@ -26,7 +26,7 @@ public class ShareIntent{
 	public static void shareApp()
 	{
 		
-		// Same intent as ShareScore.
+		// Same intent as ShareScore, without a text.
 		AndroidJavaClass intentClass = new AndroidJavaClass ("android.content.Intent");
 		AndroidJavaObject intentObject = new AndroidJavaObject ("android.content.Intent");
 		intentObject.Call<AndroidJavaObject> ("setAction", intentClass.GetStatic<string> ("ACTION_SEND"));
