@@ -48,4 +48,45 @@ public class EffectTests : Fresh
 			"com.unity3d.player.UnityPlayer.currentActivity",
 			"com.unity3d.player.UnityPlayer.currentActivity.startActivity(android.content.Intent#1)" }, Host.calls);
 	}
+
+	[Fact]
+	public void ObjectsSpinByTheirSpeedEachFrame ()
+	{
+		var coin = Screens.Add<object_rotation> ("Coin");
+		var wheel = Screens.Add<object_rotation1> ("Wheel");
+		coin.RotationSpeed = 5;
+		wheel.RotationSpeed = 3;
+		Frames (4);
+		Assert.Equal (new Vector3 (0, 20, 0), coin.transform.eulerAngles);
+		Assert.Equal (new Vector3 (0, 0, 12), wheel.transform.eulerAngles);
+	}
+
+	[Fact]
+	public void TargetHidesAfterItsTimeAndShowsTwoSecondsLater ()
+	{
+		var blink = Screens.Add<hideOBJ> ("Blinker");
+		blink.time = 1;
+		blink.pineapple = new GameObject ("Target");
+		foreach (var (frames, shown) in new [] { (10, true), (1, false), (19, false), (1, true), (10, true), (1, false) }) {
+			Frames (frames);
+			Assert.Equal (shown, blink.pineapple.active);
+		}
+	}
+
+	[Fact]
+	public void HealthStaysInRangeAndSizesItsBar ()
+	{
+		Screen.width = 800;
+		var health = Screens.Add<PlayerHealth> ("Player");
+		Frames ();
+		health.AddjustCurrentHealth (-50);
+		Assert.Equal ((50, 200f), (health.curHealth, health.healthBarLength));
+		health.AddjustCurrentHealth (-80);
+		Assert.Equal ((0, 0f), (health.curHealth, health.healthBarLength));
+		health.AddjustCurrentHealth (150);
+		Assert.Equal ((100, 400f), (health.curHealth, health.healthBarLength));
+		health.maxHealth = 0;
+		health.AddjustCurrentHealth (0);
+		Assert.Equal ((0, 1), (health.curHealth, health.maxHealth));
+	}
 }
