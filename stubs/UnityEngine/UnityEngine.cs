@@ -194,7 +194,7 @@ namespace UnityEngine
 			}
 		}
 
-		static MonoBehaviour[] Live () => objects.Where (g => g.active).SelectMany (g => g.components).OfType<MonoBehaviour> ().Where (b => b.enabled).ToArray ();
+		static MonoBehaviour[] Live () => Object.FindObjectsOfType<MonoBehaviour> ().Where (b => b.enabled).ToArray ();
 
 		// Runs a routine to its next yield and keeps it, with what it waits for, until it ends.
 		internal static void Step (Coroutine c)
