@@ -44,7 +44,7 @@ public class MissionManager : MonoBehaviour {
 		Debug.Log ("muk" + level);
 
 
-		// Completed 0–4 opens 1 world, 5–9 opens 2, 10–14 opens 3, 15–19 opens 4, and 20–25 opens
+		// Completed 0–4 opens 1 world, 5–9 opens 2, 10–14 opens 3, 15–19 opens 4, and 20 or more opens
 		// 5.
 		if (level < 5) {
 			no = 1;
@@ -73,7 +73,7 @@ public class MissionManager : MonoBehaviour {
 		else 
 		{
 			
-			no = 0;
+			no = 5;
 
 				}
 			

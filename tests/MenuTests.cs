@@ -50,7 +50,7 @@ public class MenuTests : Fresh
 	[InlineData (14, 3)]
 	[InlineData (19, 4)]
 	[InlineData (25, 5)]
-	[InlineData (26, 0)]
+	[InlineData (26, 5)]
 	public void WorldSelectOpensWorldsByCompleted (int completed, int open)
 	{
 		PlayerPrefs.SetInt ("completed", completed);
