@@ -16,8 +16,10 @@ public class hideOBJ : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		if(!isON)
+		if(!isON) {
+			isON = true;
 			StartCoroutine (HideObject());
+		}
 	}
 
 

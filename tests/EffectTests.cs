@@ -71,6 +71,7 @@ public class EffectTests : Fresh
 			Frames (frames);
 			Assert.Equal (shown, blink.pineapple.active);
 		}
+		Assert.Single (Host.routines);
 	}
 
 	[Fact]

@@ -140,7 +140,7 @@ namespace UnityEngine
 	{
 		public static readonly List<GameObject> objects = new List<GameObject> ();
 		public static readonly List<string> calls = new List<string> ();
-		static readonly List<Coroutine> routines = new List<Coroutine> ();
+		public static readonly List<Coroutine> routines = new List<Coroutine> ();
 		internal static readonly List<GameObject> unloading = new List<GameObject> ();
 		static int frame;
 		static double time;
