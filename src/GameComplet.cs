@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine.SocialPlatforms;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using System.Collections.Generic;
 using UnityEngine.SocialPlatforms.Impl;
 
 
@@ -43,7 +42,7 @@ public class GameComplet : MonoBehaviour {
 	public GameObject GameOverCanvas ;
 	public GameObject Player ;
 	Texture2D screencap ;
-	Texture2D boader ;
+	Texture2D border ;
 	public RawImage imgpic ;
 	public RawImage over_imgpic ;
 	public int count ;
@@ -51,7 +50,7 @@ public class GameComplet : MonoBehaviour {
 	public  Text HeadShoot_txt  ;
 	public Text Complete_mission_txt ;
 	public Text Total_coin_txt ;
-	int TotalCooin ;
+	int TotalCoin ;
 	int CompleteMission_coin = 1000 ;
 
 
@@ -61,8 +60,6 @@ public class GameComplet : MonoBehaviour {
 	public GameObject Start_missionCanvas ;
 
 	public GameObject viewCamera ;
-
-	string hgn ;
 
 	int t_count ;
 
@@ -77,11 +74,11 @@ public class GameComplet : MonoBehaviour {
 
 	GameObject tck_canvas ;
 	bool OnPause = false;
-	bool OnResum =  false;
+	bool OnResume =  false;
 	bool startMission ;
-	bool isCheck ;
+	bool clockStopped ;
 
-	int woldno ;
+	int worldNo ;
 	[HideInInspector]
 	public static int level_gun  ;
 
@@ -97,11 +94,11 @@ public class GameComplet : MonoBehaviour {
 	void Start () {
 		
 		// The clock stays stopped while the start panel is up; startGame clears this flag.
-		isCheck = true ;
+		clockStopped = true ;
 		
 
 		// For example, Minutes 2 and Sceond 5 give 125 seconds.
-		m_LeftTime = GetInitialTIme();
+		m_LeftTime = GetInitialTime();
 		_instance = this ;
 
 		GameCompleteCanvas.SetActive (false);
@@ -147,7 +144,7 @@ public class GameComplet : MonoBehaviour {
 
 
 		// Stops the countdown so the clock does not run behind the pause panel.
-		isCheck = true ;
+		clockStopped = true ;
 	}
 
 
@@ -155,8 +152,8 @@ public class GameComplet : MonoBehaviour {
 	{
 		if(Player != null)
 			Player.GetComponent<FPSController> ().enabled = true ;
-		OnResum = true ;
-		isCheck = false ;
+		OnResume = true ;
+		clockStopped = false ;
 	}
 
 
@@ -165,7 +162,7 @@ public class GameComplet : MonoBehaviour {
 
 		// Only counts down while the mission is running and time is left. Once the time reaches
 		// zero this block stays off until the scene reloads.
-		if (!isCheck && m_LeftTime > 0) {
+		if (!clockStopped && m_LeftTime > 0) {
 			m_LeftTime-= Time.deltaTime;
 			Minutes = GetLeftMinutes();
 			Sceond = GetLeftSeconds();
@@ -182,7 +179,7 @@ public class GameComplet : MonoBehaviour {
 				Gun.count_bullet = 0;
 				AS_Bullet.target_count = 0;
 				print("Game Over");
-				isCheck = true ;
+				clockStopped = true ;
 
 			}
 
@@ -193,17 +190,17 @@ public class GameComplet : MonoBehaviour {
 			OnPause = false;
 		}
 
-		if (OnResum) {
+		if (OnResume) {
 			Time.timeScale = 1f;
 			PauseCanvas.SetActive (false);
-			OnResum = false;
+			OnResume = false;
 		}
 
-			Enemy_count.text = ((noOfEnem - AS_Bullet.target_count)).ToString();
+			Enemy_count.text = (noOfEnem - AS_Bullet.target_count).ToString();
            print(TotalBullet);
 		// Started every frame. The count field makes sure the win or loss routine runs only once
 		// per scene.
-		StartCoroutine (game_complite ());
+		StartCoroutine (game_complete ());
 
 
 		// A loss fires one shot past the allowance. With TotalBullet 30, it fires when
@@ -213,7 +210,7 @@ public class GameComplet : MonoBehaviour {
 			GameOverCanvas.SetActive (true);
 			Gun.count_bullet = 0;
 			AS_Bullet.target_count = 0;
-			isCheck = true ;
+			clockStopped = true ;
 		}
 
 		TotalBulletText.text = (TotalBullet - Gun.count_bullet ).ToString();
@@ -225,7 +222,7 @@ public class GameComplet : MonoBehaviour {
 
 
 	
-	IEnumerator game_complite()
+	IEnumerator game_complete()
 	{
            
 		if (noOfEnem == AS_Bullet.target_count) {
@@ -260,17 +257,17 @@ public class GameComplet : MonoBehaviour {
 		// Waits for the end of the frame so the frame with the aim hidden is rendered first.
 		yield return new WaitForEndOfFrame ();
 
-		StartCoroutine (aitforcomple ());
+		StartCoroutine (waitforcomplete ());
 
 	}
 
 
-		IEnumerator  aitforcomple()
+		IEnumerator  waitforcomplete()
 		{
 
 			// Freezes the clock before the one-second wait, so the stars are judged by the time
 			// left at the win.
-			isCheck = true ;
+			clockStopped = true ;
 			yield return new WaitForSeconds(1f);
 			GameCompleteCanvas.SetActive (true);
 			GameOverCanvas.SetActive (false);
@@ -331,17 +328,17 @@ public class GameComplet : MonoBehaviour {
 
 		yield return new WaitForEndOfFrame ();
 
-		StartCoroutine (aitforover ());
+		StartCoroutine (waitforover ());
 
 	}
 
 
 
 
-	IEnumerator aitforover()
+	IEnumerator waitforover()
 	{
          
-         isCheck = true ;
+         clockStopped = true ;
          yield return new WaitForSeconds(1f);
          GameOverCanvas.SetActive (true);
 
@@ -378,8 +375,7 @@ public class GameComplet : MonoBehaviour {
 	}
 	public void next_mission()
 	{
-		hgn = "Level_" + PlayerPrefs.GetInt("level", 1).ToString();
-		Application.LoadLevel(hgn) ;
+		Application.LoadLevel("Level_" + PlayerPrefs.GetInt("level", 1)) ;
 	}
 
 	/// <summary>
@@ -390,16 +386,11 @@ public class GameComplet : MonoBehaviour {
 	public void Set_next_mission()
 	{
 		
-		int a = PlayerPrefs.GetInt("level");
-
-		int b = PlayerPrefs.GetInt ("world2");
-		int c = PlayerPrefs.GetInt ("world3");
-		int d = PlayerPrefs.GetInt ("world4");
-		int m = PlayerPrefs.GetInt ("world5");
+		int level = PlayerPrefs.GetInt("level");
 
 
-		a++;
-		print("Complete No,...."+PlayerPrefs.GetInt("completed", a)+"....no..."+PlayerPrefs.GetInt("level"));
+		level++;
+		print("Complete No,...."+PlayerPrefs.GetInt("completed", level)+"....no..."+PlayerPrefs.GetInt("level"));
 
 		// Every 10 completed levels maps to the next world and gun level: 1–10 is 1, 11–20 is 2,
 		// and so on up to 50. Above 50, both keep their previous values.
@@ -407,7 +398,7 @@ public class GameComplet : MonoBehaviour {
 		{
 
 		
-			woldno = 1;
+			worldNo = 1;
 			level_gun = 1;
 
 
@@ -415,43 +406,43 @@ public class GameComplet : MonoBehaviour {
 		else if(PlayerPrefs.GetInt("completed", 1) <= 20)
 		{
 
-			woldno = 2;
+			worldNo = 2;
 			level_gun = 2;
 
 
 		}
 		else if(PlayerPrefs.GetInt("completed", 1) <= 30)
 		{
-			woldno = 3;
+			worldNo = 3;
 			level_gun = 3;
 
 
 		}
 		else if(PlayerPrefs.GetInt("completed", 1) <= 40)
 		{
-			woldno = 4;
+			worldNo = 4;
 			level_gun = 4;
 
 		}
 
 		else if(PlayerPrefs.GetInt("completed", 1) <= 50)
 		{
-			woldno = 5;
+			worldNo = 5;
 			level_gun = 5;
 
 
 
 		}
 
-		print("number NO"+woldno);
-		if (a >  PlayerPrefs.GetInt ("completed")) {
+		print("number NO"+worldNo);
+		if (level >  PlayerPrefs.GetInt ("completed")) {
 			
-			PlayerPrefs.SetInt ("completed", a);
-			PlayerPrefs.SetInt ("level", a);
+			PlayerPrefs.SetInt ("completed", level);
+			PlayerPrefs.SetInt ("level", level);
 
 		} else {
 
-			PlayerPrefs.SetInt ("level", a);
+			PlayerPrefs.SetInt ("level", level);
 		}
 
 	}
@@ -471,7 +462,7 @@ public class GameComplet : MonoBehaviour {
 
 	public void startGame(){
 
-		isCheck = false ;
+		clockStopped = false ;
 		tck_canvas.SetActive (true);
 		viewCamera.SetActive (true);
 		Start_missionCanvas.SetActive (false);
@@ -495,7 +486,7 @@ public class GameComplet : MonoBehaviour {
 
 
 
-	private float GetInitialTIme()
+	private float GetInitialTime()
 	{
 		// Sceond is not limited to 0–59; 0 minutes and 90 seconds gives 90.
 		return (Minutes * 60 + Sceond);
