@@ -40,31 +40,31 @@ public class MissionManager : MonoBehaviour {
 
 	void actioneventunlock()
 	{
-		int level = PlayerPrefs.GetInt ("completed");
-		Debug.Log ("muk" + level);
+		int completed = PlayerPrefs.GetInt ("completed");
+		Debug.Log ("muk" + completed);
 
 
 		// Completed 0–4 opens 1 world, 5–9 opens 2, 10–14 opens 3, 15–19 opens 4, and 20 or more opens
 		// 5.
-		if (level < 5) {
+		if (completed < 5) {
 			no = 1;
-		} else if(level < 10){
+		} else if(completed < 10){
 			no = 2;
 			Debug.Log("WORLD 2");
 		}
-		else if (level < 15)
+		else if (completed < 15)
 		{
 			no = 3;
 			Debug.Log("WORLD 3");
 		}
 
-		else if (level < 20)
+		else if (completed < 20)
 		{
 			no = 4;
 			Debug.Log("WORLD 4");
 		}
 
-		else if (level <= 25)
+		else if (completed <= 25)
 		{
 			no = 5;
 			Debug.Log("WORLD 5");

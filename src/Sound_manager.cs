@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class Sound_manager : MonoBehaviour {
 
-	public static Sound_manager __inis;
+	public static Sound_manager _instance;
 
 	public Button btn_sound ;
 
@@ -15,13 +15,13 @@ public class Sound_manager : MonoBehaviour {
 	public AudioSource Game_complete ;
 
 	public Sprite[]music;
-	private AudioClip[] audio1;
+	private AudioClip[] hitClips;
 	
-	private AudioSource[] audio;
+	private AudioSource[] sources;
 
 	// Use this for initialization
 	void Start () {
-		__inis = this ;
+		_instance = this ;
 
 		if (PlayerPrefs.GetInt ("SOUND_MUTE", 1) == 0) {
 			// music[0] is the sound-on sprite and music[1] the muted one. Both must be assigned.
@@ -34,8 +34,8 @@ public class Sound_manager : MonoBehaviour {
 		}
 
 		
-		audio1 = Resources.LoadAll<AudioClip> ("Sounds/WhiteHit");
-		audio = FindObjectsOfType<AudioSource> ();
+		hitClips = Resources.LoadAll<AudioClip> ("Sounds/WhiteHit");
+		sources = FindObjectsOfType<AudioSource> ();
 
 	}
 	
@@ -52,7 +52,7 @@ public class Sound_manager : MonoBehaviour {
 			PlayerPrefs.SetInt ("SOUND_MUTE", 0);
 			btn_sound.image.overrideSprite = music[1];
 
-			foreach(var source in audio){
+			foreach(var source in sources){
 				source.mute = true;
 				print ("mute");
 			}
@@ -64,7 +64,7 @@ public class Sound_manager : MonoBehaviour {
 			PlayerPrefs.SetInt ("SOUND_MUTE", 1);
 			btn_sound.image.overrideSprite = music[0];
 
-			foreach(var source in audio){
+			foreach(var source in sources){
 				source.mute = false;
 				print ("on");
 			}
