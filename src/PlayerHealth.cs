@@ -36,7 +36,7 @@ public class PlayerHealth : MonoBehaviour {
             maxHealth = 1;
 
         // At 50 of 100 health on an 800-pixel screen, the bar is 200 pixels.
-        healthBarLength = (Screen.width / 2) * ((float)curHealth / (float)maxHealth);
+        healthBarLength = (Screen.width / 2) * ((float)curHealth / maxHealth);
 
 
 

@@ -106,7 +106,7 @@ public class Selectmanager : MonoBehaviour ,IPointerClickHandler
 
 		// Reacts only when the first child is inactive. Saving "level" first lets next_mission and
 		// Set_next_mission read it later.
-		if (!this.gameObject.transform.GetChild(0).transform.gameObject.active) {
+		if (!transform.GetChild(0).gameObject.active) {
 
 			PlayerPrefs.SetInt ("level", no);
 			StartCoroutine (WaitforBtnClick ());
@@ -119,13 +119,11 @@ public class Selectmanager : MonoBehaviour ,IPointerClickHandler
 	IEnumerator WaitforBtnClick()
 	{
 
-		string name= "Level_" + no.ToString ();
-
 		// The half-second wait lets the click sound play before the scene changes.
 		yield return new WaitForSeconds (0.5f);
 		// LoadLevel switches scenes at the end of the frame, so the world save below still runs in
 		// this frame.
-		Application.LoadLevel (name);
+		Application.LoadLevel ("Level_" + no);
 
 		if(sceneName == "Desert_mission")
 		{

@@ -18,7 +18,7 @@ public class gunManager : MonoBehaviour {
 	void Start () {
 		// Gun_xp is saved as a string, unlike the other keys. Its default price is 1000.
 		gunprice.text = "XP : " + PlayerPrefs.GetString ("Gun_xp", "1000");
-		reloadTime.text = (PlayerPrefs.GetFloat ("updateGun", 2.5f) + " Sec").ToString();
+		reloadTime.text = PlayerPrefs.GetFloat ("updateGun", 2.5f) + " Sec";
 		Buybtn.SetActive (true);
 		Playbtn.SetActive (false);
 		xp_text.text = "Total XP: " + PlayerPrefs.GetInt("Coin_xp").ToString();
@@ -84,7 +84,7 @@ public class gunManager : MonoBehaviour {
 				Buybtn.SetActive (false);
 				Playbtn.SetActive (true);
 				isOn = true;
-				reloadTime.text = (PlayerPrefs.GetFloat ("updateGun") + " Sec").ToString ();
+				reloadTime.text = PlayerPrefs.GetFloat ("updateGun") + " Sec";
 				xp_text.text = PlayerPrefs.GetInt ("Coin_xp").ToString ();
 				PlayerPrefs.SetInt ("hidebtn", 5);
 			
@@ -102,7 +102,7 @@ public class gunManager : MonoBehaviour {
 				Buybtn.SetActive (false);
 				Playbtn.SetActive (true);
 				isOn = true;
-				reloadTime.text = (PlayerPrefs.GetFloat ("updateGun") + " Sec").ToString ();
+				reloadTime.text = PlayerPrefs.GetFloat ("updateGun") + " Sec";
 				xp_text.text = PlayerPrefs.GetInt ("Coin_xp").ToString ();
 				PlayerPrefs.SetInt ("hidebtn", 3);
 				PlayerPrefs.SetInt ("slider", 3);
@@ -120,7 +120,7 @@ public class gunManager : MonoBehaviour {
 				Buybtn.SetActive (false);
 				Playbtn.SetActive (true);
 				isOn = true;
-				reloadTime.text = (PlayerPrefs.GetFloat ("updateGun") + " Sec").ToString ();
+				reloadTime.text = PlayerPrefs.GetFloat ("updateGun") + " Sec";
 				xp_text.text = PlayerPrefs.GetInt ("Coin_xp").ToString ();
 				PlayerPrefs.SetInt ("hidebtn", 1);
 				PlayerPrefs.SetInt ("slider", 2);
